@@ -141,15 +141,13 @@ namespace GaiaExtender_NationalGrid
             lat += ideg.ToString("00") + imin.ToString("00") + sec.ToString("00.##");
 
             string lon;
-            // Negative longitude is labelled E and positive W, the reverse of the usual sign
-            // convention.
             if (x < 0)
             {
-                lon = "E";
+                lon = "W";
                 x = -x;
             }
             else
-                lon = "W";
+                lon = "E";
             ideg = (int)x;
             imin = (int)((x - ideg) * 60.0);
             sec = (float)((x - ideg - imin / 60.0) * 3600.0);

@@ -531,17 +531,17 @@ namespace usng
             GET_100_LEVEL(ref IZ, ref NORTH, ref EAST, ref GRID_ID, ref NORTH_1M, ref EAST_1M);
             if (PCODE == 3) 
             {
-                USNG_VALUE = String.Format("{0,2} {1,1} {2,2} {3,3} {4,3} (NAD {5,2})", IZ, GZD, GRID_ID, EAST_1M, NORTH_1M, DATUM);
+                USNG_VALUE = String.Format("{0,2} {1,1} {2,2} {3:000} {4:000} (NAD {5,2})", IZ, GZD, GRID_ID, EAST_1M, NORTH_1M, DATUM);
                 return;
             }
             else if (PCODE == 2)
             {
-                USNG_VALUE = String.Format("{0,2} {1,1} {2,2} {3,4} {4,4} (NAD {5,2})", IZ, GZD, GRID_ID, EAST_1M, NORTH_1M, DATUM);
+                USNG_VALUE = String.Format("{0,2} {1,1} {2,2} {3:0000} {4:0000} (NAD {5,2})", IZ, GZD, GRID_ID, EAST_1M, NORTH_1M, DATUM);
                 return;
             }
             else
             {
-                USNG_VALUE = String.Format("{0,2} {1,1} {2,2} {3,5} {4,5} (NAD {5,2})", IZ, GZD, GRID_ID, EAST_1M, NORTH_1M, DATUM);
+                USNG_VALUE = String.Format("{0,2} {1,1} {2,2} {3:00000} {4:00000} (NAD {5,2})", IZ, GZD, GRID_ID, EAST_1M, NORTH_1M, DATUM);
             }
             return;
         }
