@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using Gaia.ExtenderHelper;
 
@@ -133,12 +134,13 @@ namespace GaiaExtender_NationalGrid
             }
             else
                 lat = "N";
-            int ideg = (int)y;
-            // Minutes are truncated and seconds take the remainder, e.g. 38.7539 -> 38 deg, 45
-            // min, 14.04 sec -> "N384514.04".
-            int imin = (int)((y - ideg) * 60.0);
-            float sec = (float)((y - ideg - imin / 60.0) * 3600.0);
-            lat += ideg.ToString("00") + imin.ToString("00") + sec.ToString("00.##");
+            // Rounded to hundredths of a second before the split, so 59.995 sec and over carry
+            // into the minutes, e.g. 38.7539 -> 38 deg, 45 min, 14.04 sec -> "N384514.04".
+            long hsec = (long)Math.Round(y * 360000.0);
+            int ideg = (int)(hsec / 360000);
+            int imin = (int)(hsec / 6000 % 60);
+            float sec = hsec % 6000 / 100f;
+            lat += ideg.ToString("00") + imin.ToString("00") + sec.ToString("00.##", CultureInfo.InvariantCulture);
 
             string lon;
             if (x < 0)
@@ -148,11 +150,12 @@ namespace GaiaExtender_NationalGrid
             }
             else
                 lon = "E";
-            ideg = (int)x;
-            imin = (int)((x - ideg) * 60.0);
-            sec = (float)((x - ideg - imin / 60.0) * 3600.0);
+            hsec = (long)Math.Round(x * 360000.0);
+            ideg = (int)(hsec / 360000);
+            imin = (int)(hsec / 6000 % 60);
+            sec = hsec % 6000 / 100f;
             // Three-digit degrees keep the seconds at the offset GP2US expects.
-            lon += ideg.ToString("000") + imin.ToString("00") + sec.ToString("00.##");
+            lon += ideg.ToString("000") + imin.ToString("00") + sec.ToString("00.##", CultureInfo.InvariantCulture);
 
             // ERROR must be cleared here because GP2US never resets it, otherwise one failure
             // would show "unknown" for every later position.

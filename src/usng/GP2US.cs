@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 
 namespace usng
 {
@@ -125,7 +126,7 @@ namespace usng
                 // before the throw keep their new values and the rest keep old ones.
                 LATDEG = Convert.ToInt32(LAT.Substring(1, 2));
                 LATMIN = Convert.ToInt32(LAT.Substring(3, 2));
-                LATSEC = Convert.ToDouble(LAT.Substring(5));
+                LATSEC = Convert.ToDouble(LAT.Substring(5), CultureInfo.InvariantCulture);
             }
             catch (Exception exception)
             {
@@ -159,7 +160,7 @@ namespace usng
                 // for latitude, e.g. "W0771530" gives 77 deg 15 min 30 sec.
                 LONDEG = Convert.ToInt32(LON.Substring(1, 3));
                 LONMIN = Convert.ToInt32(LON.Substring(4, 2));
-                LONSEC = Convert.ToDouble(LON.Substring(6));
+                LONSEC = Convert.ToDouble(LON.Substring(6), CultureInfo.InvariantCulture);
             }
             catch (Exception exception)
             {
@@ -275,9 +276,9 @@ namespace usng
                 CM = ICM / RAD;
             }
             // Converted east longitude maps to zones 31..60: e.g. 10 E -> 350, 350/6 = 58, zone
-            // 32, central meridian 543 - 192 = 351 deg west, i.e. 9 E. Exactly 180 matches neither
-            // branch and leaves zone 0 and CM 0.
-            if (LOND > 180L)
+            // 32, central meridian 543 - 192 = 351 deg west, i.e. 9 E. Exactly 180 (east above 179,
+            // or 180 W) is zone 60, central meridian 183 deg west, i.e. 177 E.
+            if (LOND >= 180L)
             {
                 IZ = LOND / 6L;
                 IZ = 90L - IZ;

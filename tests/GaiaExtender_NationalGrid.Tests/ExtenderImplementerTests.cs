@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 using Gaia.ExtenderHelper;
 using Xunit;
@@ -34,10 +35,28 @@ namespace GaiaExtender_NationalGrid.Tests
         [Theory]
         [InlineData(-77.0365, 38.8977, "18 S UJ 23394 07396 (NAD 83)")]
         [InlineData(151.2093, -33.8688, "56 H LH 34369 50948 (NAD 83)")]
+        [InlineData(-77.3, 38.3, "18 S TH 98879 41604 (NAD 83)")]   // 17'59.99999" carries to 18'00"
         public void Mouse_position_reads_as_USNG(double x, double y, string usng)
         {
             events.RaiseSetMouseLocation(x, y);
             Assert.Equal(usng, Label);
+        }
+
+        [Fact]
+        public void Seconds_keep_a_decimal_point_under_a_comma_culture()
+        {
+            CultureInfo culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                Assert.Equal("18 S UJ 24358 07374 (NAD 83)", new usng.GP2US("N385351.7", "W0770131.4", "83").USNG_VALUE);
+                events.RaiseSetMouseLocation(-77.0365, 38.8977);
+                Assert.Equal("18 S UJ 23394 07396 (NAD 83)", Label);
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+            }
         }
 
         [Fact]
