@@ -128,7 +128,7 @@ namespace usng
                 LATMIN = Convert.ToInt32(LAT.Substring(3, 2));
                 LATSEC = Convert.ToDouble(LAT.Substring(5), CultureInfo.InvariantCulture);
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 ERROR = true;
             }
@@ -162,7 +162,7 @@ namespace usng
                 LONMIN = Convert.ToInt32(LON.Substring(4, 2));
                 LONSEC = Convert.ToDouble(LON.Substring(6), CultureInfo.InvariantCulture);
             }
-            catch (Exception exception)
+            catch (Exception)
             {
                 ERROR = true;
             }
