@@ -93,11 +93,11 @@ namespace GaiaExtender_NationalGrid
             set
             {
                 _gaiaToExtenderEventsHandler = value;
-                _gaiaToExtenderEventsHandler.SetMouseLocation += new EventHandler<PositionEventArgs>(_extenderToGaiaEventsHandler_SetMouseLocation);
+                _gaiaToExtenderEventsHandler.SetMouseLocation += new EventHandler<PositionEventArgs>(_gaiaToExtenderEventsHandler_SetMouseLocation);
             }
         }
 
-        private void _extenderToGaiaEventsHandler_SetMouseLocation(object sender, PositionEventArgs e)
+        private void _gaiaToExtenderEventsHandler_SetMouseLocation(object sender, PositionEventArgs e)
         {
             SetUSNG(e.X, e.Y);
         }
